@@ -45,6 +45,7 @@ public class ButtonControl : MonoBehaviour {
 	}
 	//In this section, declare all callback func
 	private void HideBanner() {
+		MyAdsManager.HideBanner ();
 	}
 	public void NextScreen() {
 		// Scene 0 makes the loading screen open SelectScreen.

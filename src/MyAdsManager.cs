@@ -96,6 +96,7 @@ public class MyAdsManager : MonoBehaviour {
 		// Otherwise the call does nothing.
 		if (numAdsShow < 4 && interstitial.IsLoaded ()) {
 			interstitial.Show ();
+			numAdsShow++;
 		}
 	}
 	

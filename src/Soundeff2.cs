@@ -27,12 +27,12 @@ public class Soundeff2 : MonoBehaviour {
 		
 	}
 	
-	/// <summary>
-	/// No sound check here; Start only schedules this when sound is on.
-	/// </summary>
 	public void PlayAudio1()
 	{
-		audio.clip =b;
-		audio.Play();
+		if(PlayerPrefs.GetInt("IsSound")==0)
+		{
+			audio.clip =b;
+			audio.Play();
+		}
 	}
 }

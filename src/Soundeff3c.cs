@@ -30,13 +30,13 @@ public class Soundeff3c : MonoBehaviour {
 		
 	}
 	
-	/// <summary>
-	/// Has no sound check, so calling it directly plays even when muted.
-	/// </summary>
 	public void PlayAudio1()
 	{
-		audio.clip =b;
-		audio.Play();
+		if(PlayerPrefs.GetInt("IsSound")==0)
+		{
+			audio.clip =b;
+			audio.Play();
+		}
 	}
 	
 	public void PlayaudioLaunguoi()

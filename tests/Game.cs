@@ -1,0 +1,75 @@
+using System;
+using System.Reflection;
+using GoogleMobileAds.Api;
+using UnityEngine;
+using Xunit;
+
+// The stand-in's world is static, so the tests run one at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>Builds scene objects as a level load would, and plays the pointer.</summary>
+static class Game
+{
+	/// <summary>A fresh launch: an empty world, and the ad manager's statics as at start-up.</summary>
+	public static void Fresh ()
+	{
+		Engine.Reset ();
+		foreach (string f in new[] { "bannerView", "interstitial", "numAdsShow" }) {
+			FieldInfo field = typeof(MyAdsManager).GetField (f, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+			field.SetValue (null, field.FieldType == typeof(int) ? (object)0 : null);
+		}
+		BannerView.Showing = false;
+		InterstitialAd.Shown = 0;
+	}
+
+	/// <summary>An inactive object, so its fields can be set before Awake.</summary>
+	public static GameObject Off (string name, float x = 0, float y = 0)
+	{
+		GameObject g = new GameObject (name);
+		g.SetActive (false);
+		g.transform.position = new Vector3 (x, y, 0);
+		return g;
+	}
+
+	public static GameObject With<T> (this GameObject g, Action<T> set = null) where T : Component
+	{
+		T c = g.AddComponent<T> ();
+		set?.Invoke (c);
+		return g;
+	}
+
+	public static GameObject On (this GameObject g)
+	{
+		g.SetActive (true);
+		return g;
+	}
+
+	public static T Get<T> (this GameObject g) { return g.GetComponent<T> (); }
+
+	/// <summary>The scene's sound object: every AudioSource and AudioClip field gets one with a clip.</summary>
+	public static GameObject Sound<T> (string name) where T : Component
+	{
+		GameObject g = Off (name).With<AudioSource> ().With<T> ();
+		T c = g.Get<T> ();
+		foreach (FieldInfo f in typeof(T).GetFields ())
+			if (f.FieldType == typeof(AudioClip))
+				f.SetValue (c, new AudioClip { name = f.Name });
+			else if (f.FieldType == typeof(AudioSource)) {
+				AudioSource s = g.AddComponent<AudioSource> ();
+				s.clip = new AudioClip { name = f.Name };
+				f.SetValue (c, s);
+			}
+		return g.On ();
+	}
+
+	/// <summary>Whether the object's first AudioSource is playing that clip.</summary>
+	public static bool Plays (this GameObject g, string clip) { return g.audio.isPlaying && g.audio.clip.name == clip; }
+
+	public static void Click (float x, float y)
+	{
+		Engine.Pointer (new Vector3 (x, y, 0), true);
+		Engine.Step ();
+		Engine.Pointer (new Vector3 (x, y, 0), false);
+		Engine.Step ();
+	}
+}
