@@ -47,11 +47,11 @@ static class Game
 	public static T Get<T> (this GameObject g) { return g.GetComponent<T> (); }
 
 	/// <summary>The scene's sound object: every AudioSource and AudioClip field gets one with a clip.</summary>
-	public static GameObject Sound<T> (string name) where T : Component
+	public static Component Sound (Type type, string name)
 	{
-		GameObject g = Off (name).With<AudioSource> ().With<T> ();
-		T c = g.Get<T> ();
-		foreach (FieldInfo f in typeof(T).GetFields ())
+		GameObject g = Off (name).With<AudioSource> ();
+		Component c = (Component)typeof(GameObject).GetMethod ("AddComponent").MakeGenericMethod (type).Invoke (g, null);
+		foreach (FieldInfo f in type.GetFields ())
 			if (f.FieldType == typeof(AudioClip))
 				f.SetValue (c, new AudioClip { name = f.Name });
 			else if (f.FieldType == typeof(AudioSource)) {
@@ -59,8 +59,11 @@ static class Game
 				s.clip = new AudioClip { name = f.Name };
 				f.SetValue (c, s);
 			}
-		return g.On ();
+		g.On ();
+		return c;
 	}
+
+	public static GameObject Sound<T> (string name) where T : Component { return Sound (typeof(T), name).gameObject; }
 
 	/// <summary>Whether the object's first AudioSource is playing that clip.</summary>
 	public static bool Plays (this GameObject g, string clip) { return g.audio.isPlaying && g.audio.clip.name == clip; }
