@@ -22,6 +22,19 @@ static class Game
 		InterstitialAd.Shown = 0;
 	}
 
+	public static GameObject Camera (bool banner = false)
+	{
+		GameObject cam = Off ("Main Camera").With<Camera> ().With<FullScreen> (f => f.EnableBanner = banner);
+		cam.tag = "MainCamera";
+		return cam.On ();
+	}
+
+	public static GameObject Ads (int caseToUse = 2)
+	{
+		return Off ("LoadAdsApp").With<MyAdsManager> ().With<TestConnect> ()
+			.With<LoadRemotePolicy> (p => p.caseToUse = caseToUse).On ();
+	}
+
 	/// <summary>An inactive object, so its fields can be set before Awake.</summary>
 	public static GameObject Off (string name, float x = 0, float y = 0)
 	{
@@ -49,7 +62,7 @@ static class Game
 	/// <summary>The scene's sound object: every AudioSource and AudioClip field gets one with a clip.</summary>
 	public static Component Sound (Type type, string name)
 	{
-		GameObject g = Off (name).With<AudioSource> ();
+		GameObject g = GameObject.Find (name) ?? Off (name).With<AudioSource> ();
 		Component c = (Component)typeof(GameObject).GetMethod ("AddComponent").MakeGenericMethod (type).Invoke (g, null);
 		foreach (FieldInfo f in type.GetFields ())
 			if (f.FieldType == typeof(AudioClip))
@@ -67,6 +80,32 @@ static class Game
 
 	/// <summary>Whether the object's first AudioSource is playing that clip.</summary>
 	public static bool Plays (this GameObject g, string clip) { return g.audio.isPlaying && g.audio.clip.name == clip; }
+
+	/// <summary>Presses at one point and moves the pointer, held, to another, for the triggers to fire there.</summary>
+	public static void Drag (float x, float y, float toX, float toY)
+	{
+		Engine.Pointer (new Vector3 (x, y, 0), true);
+		Engine.Step ();
+		Engine.Pointer (new Vector3 (toX, toY, 0), true);
+		Engine.Run (0.04f);
+	}
+
+	public static void Release ()
+	{
+		Engine.Pointer (Input.mousePosition, false);
+		Engine.Step ();
+	}
+
+	/// <summary>A hidden, unclickable next step, as ActiveToPlay.Active finds it.</summary>
+	public static GameObject Next ()
+	{
+		return Off ("Next").With<SpriteRenderer> (r => r.color = new Color (1, 1, 1, 0))
+			.With<Collider2D> (c => c.enabled = false).With<Animator> (a => a.enabled = false).With<ActiveToPlay> ().On ();
+	}
+
+	public static bool Shown (this GameObject next) { return next.Get<Collider2D> ().enabled && next.Get<SpriteRenderer> ().color.a == 1; }
+
+	public static int State (this GameObject g) { return g.Get<Animator> ().GetInteger ("state"); }
 
 	public static void Click (float x, float y)
 	{

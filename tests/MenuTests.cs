@@ -9,19 +9,6 @@ using static Game;
 
 public class MenuTests
 {
-	static GameObject Camera (bool banner = false)
-	{
-		GameObject cam = Off ("Main Camera").With<Camera> ().With<FullScreen> (f => f.EnableBanner = banner);
-		cam.tag = "MainCamera";
-		return cam.On ();
-	}
-
-	static GameObject Ads (int caseToUse = 2)
-	{
-		return Off ("LoadAdsApp").With<MyAdsManager> ().With<TestConnect> ()
-			.With<LoadRemotePolicy> (p => p.caseToUse = caseToUse).On ();
-	}
-
 	static GameObject Button (string callback, bool animated = false)
 	{
 		return Off ("Button").With<Collider2D> ().With<Animator> ()
