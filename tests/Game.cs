@@ -22,6 +22,14 @@ static class Game
 		InterstitialAd.Shown = 0;
 	}
 
+	/// <summary>A fresh play scene: the main camera and the Background's click sound.</summary>
+	public static void PlayScene ()
+	{
+		Fresh ();
+		Sound<SoundInGame> ("Background");
+		Off ("Main Camera").With<Camera> ().On ().tag = "MainCamera";
+	}
+
 	public static GameObject Camera (bool banner = false)
 	{
 		GameObject cam = Off ("Main Camera").With<Camera> ().With<FullScreen> (f => f.EnableBanner = banner);

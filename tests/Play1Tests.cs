@@ -6,11 +6,7 @@ public class Play1Tests
 {
 	static GameObject Scene ()
 	{
-		Fresh ();
-		Sound<SoundInGame> ("Background");
-		GameObject cam = Off ("Main Camera").With<Camera> ();
-		cam.tag = "MainCamera";
-		cam.On ();
+		PlayScene ();
 		return Sound<SoundInGame> ("BG");
 	}
 
