@@ -111,6 +111,15 @@ static class Game
 			.With<Collider2D> (c => c.enabled = false).With<Animator> (a => a.enabled = false).With<ActiveToPlay> ().On ();
 	}
 
+	/// <summary>An inactive draggable tool at (x, 0), whose TweenManager's new position is (x, -9).</summary>
+	public static GameObject Tool (string name, float x)
+	{
+		return Off (name, x).With<Collider2D> ().With<Animator> ().With<TweenManager> (t => t.posNew = new Vector3 (x, -9, 0))
+			.With<DrapItem> (d => { d.typeAction = DrapItem.TypeAction.Drap; d.positionDefaultToUse = new Vector3 (x, 0, 0); });
+	}
+
+	public static ActiveToPlay Active (this GameObject next) { return next.Get<ActiveToPlay> (); }
+
 	public static bool Shown (this GameObject next) { return next.Get<Collider2D> ().enabled && next.Get<SpriteRenderer> ().color.a == 1; }
 
 	public static int State (this GameObject g) { return g.Get<Animator> ().GetInteger ("state"); }
