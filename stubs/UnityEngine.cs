@@ -71,7 +71,6 @@ namespace UnityEngine
 		public Transform transform { get; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject () : this ("New Game Object") { }
 		public GameObject (string name)
 		{
 			this.name = name;
@@ -113,7 +112,6 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 
 		public void SendMessage (string methodName) { SendMessage (methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage (string methodName, object value) { SendMessage (methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage (string methodName, SendMessageOptions options) { SendMessage (methodName, null, options); }
 		public void SendMessage (string methodName, object value, SendMessageOptions options)
 		{
@@ -131,16 +129,12 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
-		public T GetComponentInChildren<T> () { return gameObject.GetComponentInChildren<T> (); }
 		public Collider2D collider2D { get { return gameObject.collider2D; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
 		public Rigidbody2D rigidbody2D { get { return gameObject.rigidbody2D; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public void SendMessage (string methodName) { gameObject.SendMessage (methodName); }
-		public void SendMessage (string methodName, object value) { gameObject.SendMessage (methodName, value); }
-		public void SendMessage (string methodName, SendMessageOptions options) { gameObject.SendMessage (methodName, options); }
 
 		internal Component CloneTo (GameObject owner)
 		{
@@ -193,14 +187,12 @@ namespace UnityEngine
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero { get { return new Vector2 (0, 0); } }
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
-		public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
 	}
 
 	public struct Vector3
 	{
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3 (float x, float y) : this (x, y, 0) { }
 		public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
