@@ -107,6 +107,12 @@ public class MenuTests
 		Assert.True (music.isPlaying);
 	}
 
+	static void Escape ()
+	{
+		Engine.Key (KeyCode.Escape);
+		Engine.Step ();
+	}
+
 	[Fact]
 	public void BackKeyClosesPopupsThenTogglesTheQuitDialog ()
 	{
@@ -119,20 +125,17 @@ public class MenuTests
 		Button ("MoreGame");
 		Engine.Step ();
 		foreach (GameObject popup in popups) {
-			Engine.Key (KeyCode.Escape);
-			Engine.Step ();
+			Escape ();
 			Assert.False (popup.activeSelf);
 			Assert.False (dialog.activeSelf);
 		}
-		Engine.Key (KeyCode.Escape);
-		Engine.Step ();
+		Escape ();
 		Assert.True (dialog.activeSelf);
 		Assert.Equal (0, Time.timeScale);
 		Assert.True (AudioListener.pause);
 		Click (0, 0);
 		Assert.Null (Engine.LastURL);
-		Engine.Key (KeyCode.Escape);
-		Engine.Step ();
+		Escape ();
 		Assert.False (dialog.activeSelf);
 		Assert.Equal (1, Time.timeScale);
 		Assert.False (AudioListener.pause);
