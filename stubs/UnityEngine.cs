@@ -276,7 +276,7 @@ namespace UnityEngine
 		public float gravityScale = 1;
 	}
 
-	/// <summary>A box of size times the object's localScale, centred on its position.</summary>
+	/// <summary>A box of size times the object's localScale, centred on its position; a disabled one overlaps no point.</summary>
 	public class Collider2D : Behaviour
 	{
 		public Vector2 size = new Vector2 (1, 1);
@@ -285,7 +285,7 @@ namespace UnityEngine
 		public bool OverlapPoint (Vector2 point)
 		{
 			Vector3 p = transform.position;
-			return Math.Abs (point.x - p.x) <= HalfWidth && Math.Abs (point.y - p.y) <= HalfHeight;
+			return enabled && Math.Abs (point.x - p.x) <= HalfWidth && Math.Abs (point.y - p.y) <= HalfHeight;
 		}
 		internal bool Overlaps (Collider2D other)
 		{

@@ -133,6 +133,7 @@ public class Play1Tests
 		GameObject tween = Off ("Tween", 9).With<Collider2D> ().With<Animator> ().With<TweenManager> (t => t.posNew = new Vector3 (0, 8, 0))
 			.With<DrapItem> (d => {
 			d.typeAction = DrapItem.TypeAction.AutoTween;
+			d.DisableCollider = true;
 			d.PositionTargetToTween = new Vector3 (9, 4, 0);
 			d.SendMessageWhenFinishPlayTween = "MoveToNewPosition";
 		}).On ();
@@ -149,7 +150,9 @@ public class Play1Tests
 		Click (6, 0);
 		Assert.True (toPlay.activeSelf && !create.activeSelf);
 		Click (9, 0);
-		Engine.Run (1.48f);
+		// Its collider is off while it tweens: a second press starts no second, later tween.
+		Click (9, 0);
+		Engine.Run (1.44f);
 		Assert.Equal (new Vector3 (9, 4, 0), tween.transform.position);
 		Engine.Run (1.04f);
 		Assert.Equal (new Vector3 (0, 8, 0), tween.transform.position);
@@ -158,8 +161,13 @@ public class Play1Tests
 		Assert.True (tween == null);
 		Assert.Equal (new Vector3 (9, 0, 0), tween.transform.position);
 
-		GameObject next = Next ();
-		next.Get<ActiveToPlay> ().Active ();
+		// A hidden step takes no press until Active shows it.
+		GameObject next = Next ().With<DrapItem> (d => d.stateActionToPlayAnimation = 5);
+		Click (0, 0);
+		Assert.Equal (0, next.State ());
+		next.Active ().Active ();
 		Assert.True (next.Shown () && next.Get<Animator> ().enabled);
+		Click (0, 0);
+		Assert.Equal (5, next.State ());
 	}
 }
