@@ -43,11 +43,12 @@ public class ActiveButton : MonoBehaviour {
 			return; //To stop process mouse press when pause game
 		}
 
-		// Press is only ever set to true here, so it does not stop a second click from scheduling
+		// Press is set by the first click; a later click neither moves the vehicle nor schedules
 		// another load.
-		if (!press.Press) {
-			press.Press = true;
+		if (press.Press) {
+			return;
 		}
+		press.Press = true;
 		//music click button
 		GameObject.Find ("Background").GetComponent<SoundInGame> ().PlayAudioClick ();
 

@@ -16,7 +16,11 @@ public class RemoteControlPolicy : MonoBehaviour {
 			RemoteCtrl = GameObject.Find ("LoadAdsApp").GetComponent<LoadRemotePolicy>();
 			TestConnect = GameObject.Find ("LoadAdsApp").GetComponent<TestConnect>();
 		}
-		// RemoteCtrl is only assigned when "LoadAdsApp" exists; without it this line throws.
+		// Without "LoadAdsApp" there is no policy to follow: the scene's buttons stay as they are.
+		if (RemoteCtrl == null) {
+			enabled = false;
+			return;
+		}
 		if (RemoteCtrl.BtPrivacyShow == LoadRemotePolicy.ParentsControl.Off) {
 			BtPrivacy.SetActive(false);
 		} else {

@@ -51,5 +51,6 @@ namespace GoogleMobileAds.Api
 			Shown++;
 			OnAdClosed?.Invoke (this, EventArgs.Empty);
 		}
+		public void Destroy () { loaded = false; }
 	}
 }

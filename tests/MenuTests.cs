@@ -206,7 +206,9 @@ public class MenuTests
 		Engine.Step ();
 		Assert.Equal (1.15f, levels[1].transform.localScale.x);
 		Click (3, 0);
-		Engine.Run (0.98f);
+		// A second level click while the vehicle moves is ignored.
+		Click (9, 0);
+		Engine.Run (0.94f);
 		Assert.Equal ("", Application.loadedLevelName);
 		Assert.Equal (new Vector3 (-4, -3, 0), xe.transform.position);
 		Engine.Step ();
