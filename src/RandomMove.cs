@@ -3,11 +3,6 @@ using UnityEngine;
 public class RandomMove : MonoBehaviour
 {
     
-	public RandomMove ()
-	{
-	}
-	
-	
 	void Start ()
 	{
 	
